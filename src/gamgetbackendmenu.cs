@@ -90,7 +90,7 @@ namespace GeneXus.Security.Backend
 			AV17GXV1 = 1;
 			while ( AV17GXV1 <= AV5GAMMenuOptionList.Count )
 			{
-				AV6MenuItem = ((GeneXus.Programs.genexussecurity.SdtGAMMenuOptionList)AV5GAMMenuOptionList.Item(AV17GXV1));
+				AV6MenuItem = AV5GAMMenuOptionList.Item(AV17GXV1);
 				// Loads the repository only once per call. initialize sets an empty repository, so
 				// the first option triggers the load and later options reuse it.
 				if ( String.IsNullOrEmpty(StringUtil.RTrim( AV10GAMRepository.gxTpr_Guid)) )
@@ -101,7 +101,7 @@ namespace GeneXus.Security.Backend
 				Gxm2rootcol.Add(Gxm1sidebaritems, 0);
 				// Option id formatted as an integer of up to 12 digits with no decimals, then
 				// trimmed. For example, 7 becomes "7".
-				Gxm1sidebaritems.gxTpr_Id = StringUtil.Trim( StringUtil.Str( (decimal)(AV6MenuItem.gxTpr_Id), 12, 0));
+				Gxm1sidebaritems.gxTpr_Id = StringUtil.Trim( StringUtil.Str( AV6MenuItem.gxTpr_Id, 12, 0));
 				Gxm1sidebaritems.gxTpr_Title = StringUtil.Trim( AV6MenuItem.gxTpr_Name);
 				// Only leaf options get a link target; options with children act as expandable
 				// groups.
@@ -114,7 +114,7 @@ namespace GeneXus.Security.Backend
 				Gxm1sidebaritems.gxTpr_Icon = AV18Image_GXI;
 				// Set from the raw child count, before filtering, so it can be true even when
 				// every sub item is removed below.
-				Gxm1sidebaritems.gxTpr_Hassubitems = ((AV6MenuItem.gxTpr_Nodes.Count>0) ? 1 : 0)!=0;
+				Gxm1sidebaritems.gxTpr_Hassubitems = AV6MenuItem.gxTpr_Nodes.Count>0;
 				if ( AV6MenuItem.gxTpr_Nodes.Count > 0 )
 				{
 					// Children are built by a recursive call and then flattened into sub items.
@@ -131,7 +131,7 @@ namespace GeneXus.Security.Backend
 				AV19GXV2 = 1;
 				while ( AV19GXV2 <= AV7SidebarItems.Count )
 				{
-					AV8SubmenuItem = ((GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem)AV7SidebarItems.Item(AV19GXV2));
+					AV8SubmenuItem = AV7SidebarItems.Item(AV19GXV2);
 					// Names and titles are compared in lower case. "change repository" under
 					// "repository" is kept only for multi-tenant installations. The tenant call
 					// runs only when both names match.
@@ -152,15 +152,15 @@ namespace GeneXus.Security.Backend
 								// Sub item id is the parent option id and the child id joined by
 								// an underscore. For example, parent 7 and child "12" give "7_12",
 								// which keeps ids unique across groups.
-								Gxm3sidebaritems_sidebarsubitems.gxTpr_Id = StringUtil.Format("%1_%2", StringUtil.LTrimStr( (decimal)(AV6MenuItem.gxTpr_Id), 12, 0), StringUtil.Trim( AV8SubmenuItem.gxTpr_Id), "", "", "", "", "", "", "");
+								Gxm3sidebaritems_sidebarsubitems.gxTpr_Id = StringUtil.Format("%1_%2", StringUtil.LTrimStr( AV6MenuItem.gxTpr_Id, 12, 0), StringUtil.Trim( AV8SubmenuItem.gxTpr_Id), "", "", "", "", "", "", "");
 								Gxm3sidebaritems_sidebarsubitems.gxTpr_Title = StringUtil.Trim( AV8SubmenuItem.gxTpr_Title);
 								Gxm3sidebaritems_sidebarsubitems.gxTpr_Target = AV8SubmenuItem.gxTpr_Target;
 							}
 						}
 					}
-					AV19GXV2 = (int)(AV19GXV2+1);
+					AV19GXV2 = AV19GXV2+1;
 				}
-				AV17GXV1 = (int)(AV17GXV1+1);
+				AV17GXV1 = AV17GXV1+1;
 			}
 			cleanup();
 		}
