@@ -120,9 +120,7 @@ namespace GeneXus.Security.Backend
 					// Children are built by a recursive call and then flattened into sub items.
 					// Only id, title and target are copied, so nodes deeper than one level are not
 					// shown.
-					GXt_objcol_SdtSidebarItems_SidebarItem1 = AV7SidebarItems;
-					new GeneXus.Security.Backend.gamgetbackendmenu(context ).execute( AV6MenuItem.gxTpr_Nodes, out  GXt_objcol_SdtSidebarItems_SidebarItem1) ;
-					AV7SidebarItems = GXt_objcol_SdtSidebarItems_SidebarItem1;
+					new GeneXus.Security.Backend.gamgetbackendmenu(context ).execute( AV6MenuItem.gxTpr_Nodes, out  AV7SidebarItems) ;
 				}
 				else
 				{
@@ -191,7 +189,6 @@ namespace GeneXus.Security.Backend
 			AV9Image = "";
 			AV18Image_GXI = "";
 			AV7SidebarItems = new GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem>(context, "SidebarItem", "GeneXusUnanimo");
-			GXt_objcol_SdtSidebarItems_SidebarItem1 = new GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem>(context, "SidebarItem", "GeneXusUnanimo");
 			AV8SubmenuItem = new GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem(context);
 			AV11GAMErrorCollection = new GXExternalCollection<GeneXus.Programs.genexussecurity.SdtGAMError>( context, "GeneXus.Programs.genexussecurity.SdtGAMError", "GeneXus.Security.Backend");
 			Gxm3sidebaritems_sidebarsubitems = new GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem_SubItem(context);
@@ -210,7 +207,6 @@ namespace GeneXus.Security.Backend
 		GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem AV8SubmenuItem;
 		GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem_SubItem Gxm3sidebaritems_sidebarsubitems;
 		GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem> AV7SidebarItems;
-		GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem> GXt_objcol_SdtSidebarItems_SidebarItem1;
 		GXExternalCollection<GeneXus.Programs.genexussecurity.SdtGAMError> AV11GAMErrorCollection;
 		GeneXus.Programs.genexussecurity.SdtGAMRepository AV10GAMRepository;
 	}
