@@ -109,9 +109,7 @@ namespace GeneXus.Security.Backend
 				{
 					Gxm1sidebaritems.gxTpr_Target = AV6MenuItem.gxTpr_Link;
 				}
-				AV9Image = context.GetImagePath( AV6MenuItem.gxTpr_Icon, "GAM", context.GetTheme( ));
-				AV18Image_GXI = GXDbFile.PathToUrl( AV6MenuItem.gxTpr_Icon, null);
-				Gxm1sidebaritems.gxTpr_Icon = AV18Image_GXI;
+				Gxm1sidebaritems.gxTpr_Icon = GXDbFile.PathToUrl( AV6MenuItem.gxTpr_Icon, null);
 				// Set from the raw child count, before filtering, so it can be true even when
 				// every sub item is removed below.
 				Gxm1sidebaritems.gxTpr_Hassubitems = AV6MenuItem.gxTpr_Nodes.Count>0;
@@ -186,8 +184,6 @@ namespace GeneXus.Security.Backend
 			AV6MenuItem = new GeneXus.Programs.genexussecurity.SdtGAMMenuOptionList(context);
 			AV10GAMRepository = new GeneXus.Programs.genexussecurity.SdtGAMRepository(context);
 			Gxm1sidebaritems = new GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem(context);
-			AV9Image = "";
-			AV18Image_GXI = "";
 			AV7SidebarItems = new GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem>(context, "SidebarItem", "GeneXusUnanimo");
 			AV8SubmenuItem = new GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem(context);
 			AV11GAMErrorCollection = new GXExternalCollection<GeneXus.Programs.genexussecurity.SdtGAMError>( context, "GeneXus.Programs.genexussecurity.SdtGAMError", "GeneXus.Security.Backend");
@@ -199,8 +195,6 @@ namespace GeneXus.Security.Backend
 		private int AV17GXV1;
 		private int AV19GXV2;
 		GXExternalCollection<GeneXus.Programs.genexussecurity.SdtGAMMenuOptionList> AV5GAMMenuOptionList;
-		private string AV18Image_GXI ;
-		private string AV9Image ;
 		GXBaseCollection<GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem> Gxm2rootcol;
 		GeneXus.Programs.genexussecurity.SdtGAMMenuOptionList AV6MenuItem;
 		GeneXus.Programs.genexusunanimo.SdtSidebarItems_SidebarItem Gxm1sidebaritems;

@@ -17,8 +17,6 @@ namespace GeneXus.Application
 	{
 		int Gx_err { get; set; }
 		void SetDefaultTheme( string name, bool isDefault );
-		string GetTheme( );
-		string GetImagePath( string name, string kb, string theme );
 		string GetMessage( string key, string language );
 		void SetSubmitInitialConfig( IGxContext callerContext );
 		void CloseConnections( );
@@ -26,26 +24,19 @@ namespace GeneXus.Application
 
 	public class GxContext : IGxContext
 	{
-		string theme = "";
-
 		public int Gx_err { get; set; }
 
+		// There are no themes to choose from.
 		public void SetDefaultTheme( string name, bool isDefault )
 		{
-			theme = name;
 		}
-
-		public string GetTheme( ) => theme;
-
-		// There are no theme folders, so an image's path is its name.
-		public string GetImagePath( string name, string kb, string theme ) => name;
 
 		// Only the language the messages are written in is held, so a message is its own key.
 		public string GetMessage( string key, string language ) => key;
 
+		// A submitted procedure has nothing of its caller's to take over.
 		public void SetSubmitInitialConfig( IGxContext callerContext )
 		{
-			theme = callerContext.GetTheme( );
 		}
 
 		// Nothing is connected: the state is in memory.
